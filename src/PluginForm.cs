@@ -216,12 +216,12 @@ namespace SmartTVSeeker
 
 		private void lvwKeywords_BeforeLabelEdit(object sender, LabelEditEventArgs e)	//vor Edit-Modus
 		{		
+			tmpEntry = lvwKeywords.SelectedItems[0].Text; //temp-Eintrag incl. =, auch für ein abgebrochenes Edit (Mono meldet danach AfterLabelEdit)
 			if(!doubleClicked && !F2Clicked)
 			{
 				e.CancelEdit = true;
 				return;
 			}
-			tmpEntry = lvwKeywords.SelectedItems[0].Text; //temp-Eintrag incl. =
 			if ( lvwKeywords.SelectedItems[0].Index == 0 ) lvwKeywords.SelectedItems[0].Text = ""; //ist der Eintrag <neuer Eintrag> -> nicht zeiegn
 		}
 
@@ -281,6 +281,13 @@ namespace SmartTVSeeker
 			if ( e.ClickedItem == mnuDel )
 			{
 				lvwKeywords.SelectedItems[0].Remove();
+				_MainFunctions.SaveConfig();
+			}
+			else if ( e.ClickedItem == mnuExceptions )
+			{
+				ListViewItem item = lvwKeywords.SelectedItems[0];
+				item.SubItems[1].Text = Microsoft.VisualBasic.Interaction.InputBox("Ausnahmen, durch Komma getrennt:",
+					"Ausnahmen für " + item.Text, item.SubItems[1].Text).Replace("=", "");
 				_MainFunctions.SaveConfig();
 			}
 		}
