@@ -81,7 +81,7 @@ namespace SmartTVSeeker
             this.lblNotifyDays.Location = new System.Drawing.Point(12, 94);
             this.lblNotifyDays.Name = "lblNotifyDays";
             this.lblNotifyDays.Size = new System.Drawing.Size(210, 20);
-            this.lblNotifyDays.Text = "Treffer melden in den nächsten Tagen:";
+            this.lblNotifyDays.Text = "Treffer melden (Tage voraus):";
             // 
             // nudNotifyDays
             // 
@@ -98,7 +98,7 @@ namespace SmartTVSeeker
             this.lblLoadIdleTime.Location = new System.Drawing.Point(12, 122);
             this.lblLoadIdleTime.Name = "lblLoadIdleTime";
             this.lblLoadIdleTime.Size = new System.Drawing.Size(210, 20);
-            this.lblLoadIdleTime.Text = "Laden einer Seite abbrechen nach Sek.:";
+            this.lblLoadIdleTime.Text = "Seite abbrechen nach (Sek.):";
             // 
             // nudLoadIdleTime
             // 
