@@ -66,8 +66,9 @@ namespace SmartTVSeeker.Tests
 			Keywords.Items[3].Selected = true;
 			_Fixture.Handle("lvwKeywords_KeyDown", new KeyEventArgs(Keys.Delete));	//Tatort
 			Edit(1, "Bergdoktor Spezial");
-			Edit(2, "");	//leerer Name: Krimi bleibt
+			Keywords.Items[2].Selected = true;
 			Keywords.Items[2].BeginEdit();	//unter Mono der Klick auf einen markierten Eintrag: PluginForm bricht ab
+			Edit(2, "");	//leerer Name: Krimi bleibt
 			Keywords.Items[1].Selected = true;
 			using (CPluginFixture.OnDialog("Ausnahmen für Bergdoktor Spezial", delegate(Form p_Dialog)
 				{
@@ -90,7 +91,7 @@ namespace SmartTVSeeker.Tests
 			Keywords.Items.Add("fußball").SubItems.Add("");
 			DateTime monday = DateTime.Today.AddDays(7 - ((int)DateTime.Today.DayOfWeek + 6) % 7);
 			Assert.False(Search(
-				Page(monday, 215, "20:15 Tatort: Das Meer") + Page(monday, 217, "Tagesschau") +
+				Page(DateTime.Today.AddDays(-1), 215, "Tatort gestern") + Page(monday, 215, "20:15 Tatort: Das Meer") + Page(monday, 217, "Tagesschau") +
 				Page(monday.AddDays(2), 231, "Tatort: Wiederholung") +
 				Page(monday.AddDays(3), 219, "Tatort (Wiederholung)") + Page(monday.AddDays(3), 219, "Tatort &amp; Neu") +
 				Page(monday.AddDays(4), 223, "Fußball live")));
