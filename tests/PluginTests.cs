@@ -40,7 +40,7 @@ namespace SmartTVSeeker.Tests
 		private bool Search(string p_Programm)	//true, wenn das Plugin einen Treffer gemeldet hat
 		{
 			bool notified = false;
-			File.WriteAllText(Path.Combine(CPluginFixture.Folder, "programm.txt"), p_Programm);
+			if (p_Programm != null) File.WriteAllText(Path.Combine(CPluginFixture.Folder, "programm.txt"), p_Programm);
 			using (CPluginFixture.OnDialog("Mögliches TV Ereignis", delegate(Form p_Box) { notified = true; p_Box.Close(); }))
 			{
 				_Fixture.Plugin.btManualSearch.PerformClick();
