@@ -158,7 +158,7 @@ namespace SmartTVSeeker
 			int iDays = CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgENotifyDays].IntValue;
 			if (_MainFunctions.FirstFound != DateTime.MinValue)
 			{
-				if (_MainFunctions.FirstFound.CompareTo(DateTime.Now.AddDays(Convert.ToDouble(0 + (iDays - 1)))) <= 0)
+				if (_MainFunctions.FirstFound.CompareTo(DateTime.Now.AddDays(iDays - 1)) <= 0)
 				{
 					string sDayText;
 					if (iDays == 1)
@@ -277,7 +277,6 @@ namespace SmartTVSeeker
 
 		private void contextMenuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)	//Auswertung Rechtsklick
 		{
-			System.Windows.Forms.ToolStripItem tsClicked = e.ClickedItem;
 			if ( e.ClickedItem == mnuDel )
 			{
 				lvwKeywords.SelectedItems[0].Remove();
@@ -346,7 +345,7 @@ namespace SmartTVSeeker
 
 		private void tmrWatchdog_Tick(object sender, EventArgs e)
 		{
-			iWatchdogCounter = iWatchdogCounter + (int) tmrWatchdog.Interval;
+			iWatchdogCounter = iWatchdogCounter + tmrWatchdog.Interval;
 			if (iWatchdogCounter > (CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgELoadIdleTime].IntValue * 1000))
 				_MainFunctions.AbortSearch(true);
 		}
