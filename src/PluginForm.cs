@@ -65,7 +65,7 @@ namespace SmartTVSeeker
 			LoadConfig();
 
 			//
-			// Prüfe auf Aktualisierungen?
+			// Suche beim Start?
 			//
 			if(CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgECheckOnStartUp].IntValue == 1 ||
 				CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgECheckOnStartOnly].IntValue == 1)
