@@ -99,6 +99,7 @@ namespace SmartTVSeeker
 			{
 				this.SaveConfig();
 			}
+			theDialog.Dispose();
 			tmrSchedule.Enabled = (CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgECheckOnTime].IntValue == 1) && 
 				!(CMainFunctions.Config[CMainFunctions.cfgSGeneral][CMainFunctions.cfgECheckOnStartOnly].IntValue == 1);
 		}
@@ -107,6 +108,7 @@ namespace SmartTVSeeker
 		{
 			AboutForm theDialog = new AboutForm();
 			theDialog.ShowDialog();
+			theDialog.Dispose();
 		}
 
 		public void Cleanup()
